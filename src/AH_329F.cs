@@ -614,115 +614,118 @@ internal sealed class IntegerDatum
     : Datum
 {
     private int value;
-    public int Value()
+    public int IntegerValue()
     {
         return value;
     }
-    public void Value(int newValue)
+    public void IntegerValue(int newValue)
     {
         value = newValue;
     }
-    [System.Runtime.CompilerServices.SpecialName]
-    public override object GetObjectValue()
+    public override object Value
     {
-        return Value();
-    }
-    [System.Runtime.CompilerServices.SpecialName]
-    public override void SetObjectValue(object newValue)
-    {
-        if (newValue is long)
+        get
         {
-            Value((int)(long)newValue);
-            return;
+            return IntegerValue();
         }
-        if (newValue is ushort)
+        set
         {
-            Value((int)(ushort)newValue);
-            return;
+            if (value is long)
+            {
+                IntegerValue((int)(long)value);
+                return;
+            }
+            if (value is ushort)
+            {
+                IntegerValue((int)(ushort)value);
+                return;
+            }
+            if (value is uint)
+            {
+                IntegerValue((int)(uint)value);
+                return;
+            }
+            if (value is ulong)
+            {
+                IntegerValue((int)(ulong)value);
+                return;
+            }
+            if (value is float)
+            {
+                IntegerValue((int)(float)value);
+                return;
+            }
+            if (value is double)
+            {
+                IntegerValue((int)(double)value);
+                return;
+            }
+            IntegerValue(Convert.ToInt32(value));
         }
-        if (newValue is uint)
-        {
-            Value((int)(uint)newValue);
-            return;
-        }
-        if (newValue is ulong)
-        {
-            Value((int)(ulong)newValue);
-            return;
-        }
-        if (newValue is float)
-        {
-            Value((int)(float)newValue);
-            return;
-        }
-        if (newValue is double)
-        {
-            Value((int)(double)newValue);
-            return;
-        }
-        Value(Convert.ToInt32(newValue));
     }
     public override Datum Clone()
     {
         IntegerDatum copy = new IntegerDatum();
-        copy.Value(value);
-        copy.fc(fc());
+        copy.IntegerValue(value);
+        copy.Tag(Tag());
         return copy;
     }
-    [System.Runtime.CompilerServices.SpecialName]
-    public override ValueKind Kind()
+    public override ValueKind Kind
     {
-        return ValueKind.Integer;
-    }
-    public override Datum AssignFrom(Datum source)
-    {
-        fc(source.fc());
-        switch (source.Kind())
+        get
         {
-            case ValueKind.Char:
-                Value((int)Convert.ToByte(((BoolVariant)source).wu()));
+            return ValueKind.Integer;
+        }
+    }
+    public override Datum CopyFrom(Datum source)
+    {
+        Tag(source.Tag());
+        switch (source.Kind)
+        {
+            case ValueKind.Bool:
+                IntegerValue((int)Convert.ToByte(((BoolVariant)source).BoolValue()));
                 break;
             case ValueKind.Byte:
-                Value((int)((ByteValue)source).GetByte());
+                IntegerValue((int)((ByteValue)source).GetByte());
                 break;
             case ValueKind.Short:
-                Value((int)((ShortVariant)source).ShortValue());
+                IntegerValue((int)((ShortVariant)source).ShortValue());
                 break;
             case ValueKind.Integer:
-                Value(((IntegerDatum)source).Value());
+                IntegerValue(((IntegerDatum)source).IntegerValue());
                 break;
-            case ValueKind.SignedByte:
-                Value((int)((ByteBox)source).zd());
+            case ValueKind.BoxedByte:
+                IntegerValue((int)((ByteBox)source).GetValue());
                 break;
             case ValueKind.Double:
-                Value((int)((DoubleVariant)source).aie());
+                IntegerValue((int)((DoubleVariant)source).DoubleValue());
                 break;
             case ValueKind.Long:
-                Value(Convert.ToInt32(((LongVariant)source).GetValue()));
+                IntegerValue(Convert.ToInt32(((LongVariant)source).GetValue()));
                 break;
             case ValueKind.Date:
-                Value(Convert.ToInt32((object)((DateDatum)source).zb()));
+                IntegerValue(Convert.ToInt32((object)((DateDatum)source).DateValue()));
                 break;
             case ValueKind.DateTime:
-                Value(Convert.ToInt32(((DateTimeVariant)source).alt()));
+                IntegerValue(Convert.ToInt32(((DateTimeVariant)source).DateTimeValue()));
                 break;
             case ValueKind.IntPtr:
-                Value((int)(IntPtr)((IntPtrBox)source).wz());
+                IntegerValue((int)(IntPtr)((IntPtrBox)source).GetValue());
                 break;
             case ValueKind.UIntPtr:
-                Value((int)(uint)(UIntPtr)((UIntPtrBox)source).afp());
+                IntegerValue((int)(uint)(UIntPtr)((UIntPtrBox)source).GetValue());
                 break;
-            case ValueKind.Bool:
-                Value((int)((BoolBox)source).alo());
+            case ValueKind.BoxedBool:
+                IntegerValue((int)((BoolBox)source).GetValue());
                 break;
             case ValueKind.Empty:
-                Value((int)((EmptyBox)source).aic());
+                IntegerValue((int)((EmptyBox)source).GetValue());
                 break;
             case ValueKind.UnsignedLong:
-                Value((int)((UnsignedLongValue)source).GetUnsignedValue());
+                IntegerValue((int)((UnsignedLongValue)source).GetUnsignedValue());
                 break;
             case ValueKind.Decimal:
-                Value((int)((DecimalVariant)source).alq());
+                IntegerValue((int)((DecimalVariant)source).DecimalValue());
                 break;
             default:
                 throw new ArgumentOutOfRangeException();

@@ -2,7 +2,7 @@ using System;
 
 internal static class Base32Decoder
 {
-    private static readonly uint[] Multipliers;
+    private static readonly uint[] Multipliers = { 52200625u, 614125u, 7225u, 85u, 1u };
 
     /// <summary>
     /// Decodes base-85 text: each group of five characters from '!' to 'u' becomes four big-endian

@@ -88,7 +88,7 @@ sealed class ByteValue : Datum {
                 SetByte((byte)((ShortVariant)other).ShortValue());
                 break;
             case ValueKind.Integer:
-                SetByte((byte)((IntegerDatum)other).Value());
+                SetByte((byte)((IntegerDatum)other).IntegerValue());
                 break;
             case ValueKind.Long:
                 SetByte((byte)((LongVariant)other).GetValue());

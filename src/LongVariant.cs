@@ -1,5 +1,4 @@
 using System;
-using System.Runtime.CompilerServices;
 
 internal sealed class LongVariant : Datum
 {
@@ -15,107 +14,109 @@ internal sealed class LongVariant : Datum
         this.value = newValue;
     }
 
-    [SpecialName]
-    public override object GetBoxedValue()
+    public override object Value
     {
-        return this.GetValue();
-    }
-
-    [SpecialName]
-    public override void SetBoxedValue(object obj)
-    {
-        // The cast avoids Convert.ToInt64, which throws above long.MaxValue. Unchecked, it wraps
-        // instead: 18446744073709551615 becomes -1.
-        if (obj is ulong)
+        get
         {
-            this.SetValue((long)((ulong)obj));
-            return;
+            return this.GetValue();
         }
-        // The cast truncates toward zero (2.7 gives 2, -2.7 gives -2), whereas Convert.ToInt64
-        // would round. NaN or out-of-range input gives an unspecified value, not an exception.
-        if (obj is float)
+        set
         {
-            this.SetValue((long)((float)obj));
-            return;
+            // The cast avoids Convert.ToInt64, which throws above long.MaxValue. Unchecked, it wraps
+            // instead: 18446744073709551615 becomes -1.
+            if (value is ulong)
+            {
+                this.SetValue((long)((ulong)value));
+                return;
+            }
+            // The cast truncates toward zero (2.7 gives 2, -2.7 gives -2), whereas Convert.ToInt64
+            // would round. NaN or out-of-range input gives an unspecified value, not an exception.
+            if (value is float)
+            {
+                this.SetValue((long)((float)value));
+                return;
+            }
+            if (value is double)
+            {
+                this.SetValue((long)((double)value));
+                return;
+            }
+            // null gives 0, strings parse with the current culture, and a non-IConvertible throws
+            // InvalidCastException.
+            this.SetValue(Convert.ToInt64(value));
         }
-        if (obj is double)
-        {
-            this.SetValue((long)((double)obj));
-            return;
-        }
-        // null gives 0, strings parse with the current culture, and a non-IConvertible throws
-        // InvalidCastException.
-        this.SetValue(Convert.ToInt64(obj));
     }
 
     public override Datum Clone()
     {
         LongVariant copy = new LongVariant();
         copy.SetValue(this.value);
-        copy.fc(this.fc());
+        copy.Tag(this.Tag());
         return copy;
     }
 
-    [SpecialName]
-    public override ValueKind GetKind()
+    public override ValueKind Kind
     {
-        return ValueKind.Int64;
+        get
+        {
+            return ValueKind.Long;
+        }
     }
 
-    public override Datum AssignFrom(Datum source)
+    public override Datum CopyFrom(Datum source)
     {
-        // fc is copied before the switch, so if the switch throws, fc has changed but the value
-        // has not.
-        this.fc(source.fc());
+        // The tag is copied before the switch, so if the switch throws, the tag has changed but the
+        // value has not.
+        this.Tag(source.Tag());
         // Each case casts source to its kind's type; a kind that disagrees with the runtime type
         // throws InvalidCastException.
-        switch (source.GetKind())
+        switch (source.Kind)
         {
-            case ValueKind.Boolean:
-                this.SetValue((long)Convert.ToByte(((BoolVariant)source).wu()));
+            case ValueKind.Bool:
+                this.SetValue((long)Convert.ToByte(((BoolVariant)source).BoolValue()));
                 break;
             case ValueKind.Byte:
                 this.SetValue((long)((ByteValue)source).GetByte());
                 break;
-            case ValueKind.Int16:
+            case ValueKind.Short:
                 this.SetValue((long)((ShortVariant)source).ShortValue());
                 break;
-            case ValueKind.Int32:
-                this.SetValue((long)((IntegerDatum)source).Value());
+            case ValueKind.Integer:
+                this.SetValue((long)((IntegerDatum)source).IntegerValue());
                 break;
-            case ValueKind.Single:
-                this.SetValue((long)((ByteBox)source).zd());
+            case ValueKind.BoxedByte:
+                this.SetValue((long)((ByteBox)source).GetValue());
                 break;
             case ValueKind.Double:
-                this.SetValue((long)((DoubleVariant)source).aie());
+                this.SetValue((long)((DoubleVariant)source).DoubleValue());
                 break;
             case ValueKind.Decimal:
-                this.SetValue((long)((DecimalVariant)source).alq());
+                this.SetValue((long)((DecimalVariant)source).DecimalValue());
                 break;
-            case ValueKind.Int64:
+            case ValueKind.Long:
                 this.SetValue(((LongVariant)source).GetValue());
                 break;
-            case ValueKind.UInt64:
+            case ValueKind.UnsignedLong:
                 this.SetValue((long)((UnsignedLongValue)source).GetUnsignedValue());
                 break;
             case ValueKind.Date:
-                this.SetValue(Convert.ToInt64(((DateDatum)source).zb()));
+                this.SetValue(Convert.ToInt64(((DateDatum)source).DateValue()));
                 break;
             case ValueKind.DateTime:
-                this.SetValue(Convert.ToInt64(((DateTimeVariant)source).alt()));
+                this.SetValue(Convert.ToInt64(((DateTimeVariant)source).DateTimeValue()));
                 break;
             case ValueKind.IntPtr:
-                this.SetValue((long)((IntPtrBox)source).wz());
+                this.SetValue((long)((IntPtrBox)source).GetValue());
                 break;
             case ValueKind.UIntPtr:
                 // Going through ulong makes values above long.MaxValue wrap to negative.
-                this.SetValue((long)(ulong)((UIntPtrBox)source).afp());
+                this.SetValue((long)(ulong)((UIntPtrBox)source).GetValue());
                 break;
-            case ValueKind.UInt16:
-                this.SetValue((long)((BoolBox)source).alo());
+            case ValueKind.BoxedBool:
+                this.SetValue((long)((BoolBox)source).GetValue());
                 break;
-            case ValueKind.SByte:
-                this.SetValue((long)((EmptyBox)source).aic());
+            case ValueKind.Empty:
+                this.SetValue((long)((EmptyBox)source).GetValue());
                 break;
             default:
                 throw new ArgumentOutOfRangeException();

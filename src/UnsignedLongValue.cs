@@ -73,7 +73,7 @@ sealed class UnsignedLongValue : Datum {
                 SetUnsignedValue((ulong)((ShortVariant)other).ShortValue());
                 break;
             case ValueKind.Integer:
-                SetUnsignedValue((ulong)((IntegerDatum)other).Value());
+                SetUnsignedValue((ulong)((IntegerDatum)other).IntegerValue());
                 break;
             case ValueKind.BoxedByte:
                 SetUnsignedValue((ulong)((ByteBox)other).GetValue());

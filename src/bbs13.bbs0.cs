@@ -3,7 +3,7 @@ using System;
 internal static class GenericTypeChecker
 {
     public static readonly Type EnumerableType;
-    public static readonly Type ListGenericType;
+    public static readonly Type ListGenericType = typeof(System.Collections.Generic.List<>);
     public static readonly Type DictionaryType;
     public static readonly Type SetType;
 

@@ -1,0 +1,7 @@
+/// <summary>
+/// What kind of holder a ValueBase is.
+/// </summary>
+internal enum KindCode
+{
+    Pair
+}
