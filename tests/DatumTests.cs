@@ -1,0 +1,100 @@
+using System;
+using Xunit;
+
+namespace Security.Tests
+{
+    public class DatumTests
+    {
+        [Fact]
+        public void NumberKindsSetCloneAndCopyFromAnotherKind()
+        {
+            Datum[] values = { new ByteValue(), new ShortVariant(), new IntegerDatum(), new LongVariant(), new UnsignedLongValue() };
+            object[] sevens = { (byte)7, (short)7, 7, 7L, 7UL };
+            object[] fives = { (byte)5, (short)5, 5, 5L, 5UL };
+            for (int index = 0; index < values.Length; index++)
+            {
+                Datum value = values[index];
+                value.Value = "7";
+                value.Tag(3);
+                Assert.Equal(sevens[index], value.Value);
+
+                Datum clone = value.Clone();
+                value.Value = "8";
+                Assert.Equal(sevens[index], clone.Value);
+                Assert.Equal(3, clone.Tag());
+                Assert.Equal(value.Kind, clone.Kind);
+
+                // Each kind copies from the next one in the list, so each takes another case.
+                Datum source = values[(index + 1) % values.Length].Clone();
+                source.Value = 5;
+                source.Tag(2);
+                Assert.Same(value, value.CopyFrom(source));
+                Assert.Equal(fives[index], value.Value);
+                Assert.Equal(2, value.Tag());
+            }
+        }
+
+        [Fact]
+        public void CastsNarrowAndWrapWhileConvertChecksTheRange()
+        {
+            ByteValue byteValue = new ByteValue();
+            byteValue.Value = 300;
+            Assert.Equal((byte)44, byteValue.Value);
+            Assert.Throws<OverflowException>(() => byteValue.Value = 300m);
+
+            ShortVariant shortValue = new ShortVariant();
+            shortValue.Value = 70000;
+            Assert.Equal((short)4464, shortValue.Value);
+
+            LongVariant longValue = new LongVariant();
+            longValue.Value = ulong.MaxValue;
+            Assert.Equal(-1L, longValue.Value);
+            longValue.Value = null;
+            Assert.Equal(0L, longValue.Value);
+
+            UnsignedLongValue unsignedValue = new UnsignedLongValue();
+            unsignedValue.Value = -1;
+            Assert.Equal(ulong.MaxValue, unsignedValue.Value);
+
+            IntegerDatum integerValue = new IntegerDatum();
+            integerValue.Value = -2.9;
+            Assert.Equal(-2, integerValue.Value);
+        }
+
+        [Fact]
+        public void CopyFromTakesTheTagBeforeRejectingAnUnlistedKind()
+        {
+            ShortVariant target = new ShortVariant();
+            target.Value = 4;
+            UIntPtrBox source = new UIntPtrBox();
+            source.Value = new UIntPtr(9);
+            source.Tag(6);
+
+            Assert.Throws<ArgumentOutOfRangeException>(() => target.CopyFrom(source));
+            Assert.Equal(6, target.Tag());
+            Assert.Equal((short)4, target.Value);
+        }
+
+        [Fact]
+        public void ReadOnlyValueRefusesBothGetAndSet()
+        {
+            Datum value = new SealedValue();
+
+            Assert.True(value.IsReadOnly);
+            Assert.Throws<InvalidOperationException>(() => value.Value);
+            Assert.Throws<InvalidOperationException>(() => value.Value = 1);
+        }
+
+        /// <summary>
+        /// The program has no ReadOnlyValue of its own; this is the least one that can be made.
+        /// </summary>
+        private sealed class SealedValue : ReadOnlyValue
+        {
+            public override ValueKind Kind => ValueKind.Empty;
+
+            public override Datum Clone() => this;
+
+            public override Datum CopyFrom(Datum other) => this;
+        }
+    }
+}
