@@ -701,7 +701,7 @@ internal sealed class IntegerDatum
                 IntegerValue((int)((DoubleVariant)source).DoubleValue());
                 break;
             case ValueKind.Long:
-                IntegerValue(Convert.ToInt32(((LongVariant)source).GetValue()));
+                IntegerValue((int)((LongVariant)source).GetValue());
                 break;
             case ValueKind.Date:
                 IntegerValue(Convert.ToInt32((object)((DateDatum)source).DateValue()));

@@ -2,7 +2,7 @@ using System;
 
 /// <summary>
 /// Base of the kinds that hold one value of type T and convert into it with Convert.ChangeType;
-/// null stores the default value.
+/// null stores the default value. Pointers are not IConvertible, so they convert as long or ulong.
 /// </summary>
 internal abstract class BoxedDatum<T> : Datum
 {
@@ -16,8 +16,21 @@ internal abstract class BoxedDatum<T> : Datum
         }
         set
         {
-            held = value == null ? default(T) : (T)Convert.ChangeType(value, typeof(T));
+            if (value is IntPtr)
+            {
+                value = ((IntPtr)value).ToInt64();
+            }
+            else if (value is UIntPtr)
+            {
+                value = ((UIntPtr)value).ToUInt64();
+            }
+            held = value == null ? default(T) : ConvertValue(value);
         }
+    }
+
+    protected virtual T ConvertValue(object value)
+    {
+        return (T)Convert.ChangeType(value, typeof(T));
     }
 
     public override Datum Clone()

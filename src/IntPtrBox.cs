@@ -10,6 +10,11 @@ internal sealed class IntPtrBox : BoxedDatum<IntPtr>
         return held;
     }
 
+    protected override IntPtr ConvertValue(object value)
+    {
+        return new IntPtr(Convert.ToInt64(value));
+    }
+
     public override ValueKind Kind
     {
         get

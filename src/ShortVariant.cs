@@ -133,6 +133,9 @@ internal sealed class ShortVariant : Datum
                 // OverflowException.
                 ShortValue((short)(int)(IntPtr)((IntPtrBox)source).GetValue());
                 break;
+            case ValueKind.UIntPtr:
+                ShortValue((short)(uint)(UIntPtr)((UIntPtrBox)source).GetValue());
+                break;
             case ValueKind.DateTime:
                 ShortValue(Convert.ToInt16(((DateTimeVariant)source).DateTimeValue()));
                 break;

@@ -10,6 +10,11 @@ internal sealed class UIntPtrBox : BoxedDatum<UIntPtr>
         return held;
     }
 
+    protected override UIntPtr ConvertValue(object value)
+    {
+        return new UIntPtr(Convert.ToUInt64(value));
+    }
+
     public override ValueKind Kind
     {
         get

@@ -59,20 +59,37 @@ namespace Security.Tests
             IntegerDatum integerValue = new IntegerDatum();
             integerValue.Value = -2.9;
             Assert.Equal(-2, integerValue.Value);
+            // Copying a long narrows it the same way as setting one.
+            longValue.Value = 4294967301L;
+            Assert.Equal(5, integerValue.CopyFrom(longValue).Value);
         }
 
         [Fact]
-        public void CopyFromTakesTheTagBeforeRejectingAnUnlistedKind()
+        public void CopyFromTakesTheTagBeforeAFailingCase()
         {
             ShortVariant target = new ShortVariant();
             target.Value = 4;
-            UIntPtrBox source = new UIntPtrBox();
-            source.Value = new UIntPtr(9);
+            Datum source = new SealedValue();
             source.Tag(6);
 
-            Assert.Throws<ArgumentOutOfRangeException>(() => target.CopyFrom(source));
+            // SealedValue reports the Empty kind but is no EmptyBox, so the case's cast fails.
+            Assert.Throws<InvalidCastException>(() => target.CopyFrom(source));
             Assert.Equal(6, target.Tag());
             Assert.Equal((short)4, target.Value);
+        }
+
+        [Fact]
+        public void PointerKindsCopyToAndFromOtherKinds()
+        {
+            UIntPtrBox unsignedPointer = new UIntPtrBox();
+            unsignedPointer.Value = new UIntPtr(9);
+            Assert.Equal((short)9, new ShortVariant().CopyFrom(unsignedPointer).Value);
+            Assert.Equal(9.0, new DoubleVariant().CopyFrom(unsignedPointer).Value);
+
+            LongVariant number = new LongVariant();
+            number.Value = 12L;
+            Assert.Equal(new IntPtr(12), new IntPtrBox().CopyFrom(number).Value);
+            Assert.Equal(new UIntPtr(12), unsignedPointer.CopyFrom(number).Value);
         }
 
         [Fact]
