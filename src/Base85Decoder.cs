@@ -1,6 +1,6 @@
 using System;
 
-internal static class Base32Decoder
+internal static class Base85Decoder
 {
     private static readonly uint[] Multipliers = { 52200625u, 614125u, 7225u, 85u, 1u };
 
