@@ -38,7 +38,7 @@ internal static class Base85Decoder
                     }
                     // checked makes a group whose value exceeds uint throw OverflowException
                     // instead of wrapping.
-                    tuple = checked(tuple + (uint)(unchecked((long)(ulong)Multipliers[count]) * (current - 33)));
+                    tuple = checked(tuple + (uint)(Multipliers[count] * (current - 33)));
                     count++;
                     if (count == 5)
                     {
@@ -67,7 +67,7 @@ internal static class Base85Decoder
         }
         finally
         {
-            ((IDisposable)output).Dispose();
+            output.Dispose();
         }
     }
 

@@ -97,7 +97,7 @@ sealed class ByteValue : Datum {
                 SetByte((byte)((ByteBox)other).GetValue());
                 break;
             case ValueKind.Date:
-                SetByte(Convert.ToByte((object)((DateDatum)other).DateValue()));
+                SetByte(Convert.ToByte(((DateDatum)other).DateValue()));
                 break;
             case ValueKind.Empty:
                 SetByte((byte)((EmptyBox)other).GetValue());
@@ -108,10 +108,10 @@ sealed class ByteValue : Datum {
             case ValueKind.IntPtr:
                 // On a 64-bit process the IntPtr-to-int cast throws OverflowException for pointers
                 // beyond the int range, before any narrowing to byte.
-                SetByte((byte)(int)(IntPtr)((IntPtrBox)other).GetValue());
+                SetByte((byte)(int)((IntPtrBox)other).GetValue());
                 break;
             case ValueKind.UIntPtr:
-                SetByte((byte)(uint)(UIntPtr)((UIntPtrBox)other).GetValue());
+                SetByte((byte)(uint)((UIntPtrBox)other).GetValue());
                 break;
             case ValueKind.Double:
                 SetByte((byte)((DoubleVariant)other).DoubleValue());

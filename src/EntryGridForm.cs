@@ -637,7 +637,7 @@ internal sealed class IntegerDatum
             }
             if (value is ushort)
             {
-                IntegerValue((int)(ushort)value);
+                IntegerValue((ushort)value);
                 return;
             }
             if (value is uint)
@@ -683,13 +683,13 @@ internal sealed class IntegerDatum
         switch (source.Kind)
         {
             case ValueKind.Bool:
-                IntegerValue((int)Convert.ToByte(((BoolVariant)source).BoolValue()));
+                IntegerValue(Convert.ToByte(((BoolVariant)source).BoolValue()));
                 break;
             case ValueKind.Byte:
-                IntegerValue((int)((ByteValue)source).GetByte());
+                IntegerValue(((ByteValue)source).GetByte());
                 break;
             case ValueKind.Short:
-                IntegerValue((int)((ShortVariant)source).ShortValue());
+                IntegerValue(((ShortVariant)source).ShortValue());
                 break;
             case ValueKind.Integer:
                 IntegerValue(((IntegerDatum)source).IntegerValue());
@@ -704,16 +704,16 @@ internal sealed class IntegerDatum
                 IntegerValue((int)((LongVariant)source).GetValue());
                 break;
             case ValueKind.Date:
-                IntegerValue(Convert.ToInt32((object)((DateDatum)source).DateValue()));
+                IntegerValue(Convert.ToInt32(((DateDatum)source).DateValue()));
                 break;
             case ValueKind.DateTime:
                 IntegerValue(Convert.ToInt32(((DateTimeVariant)source).DateTimeValue()));
                 break;
             case ValueKind.IntPtr:
-                IntegerValue((int)(IntPtr)((IntPtrBox)source).GetValue());
+                IntegerValue((int)((IntPtrBox)source).GetValue());
                 break;
             case ValueKind.UIntPtr:
-                IntegerValue((int)(uint)(UIntPtr)((UIntPtrBox)source).GetValue());
+                IntegerValue((int)(uint)((UIntPtrBox)source).GetValue());
                 break;
             case ValueKind.BoxedBool:
                 IntegerValue((int)((BoolBox)source).GetValue());

@@ -73,16 +73,16 @@ internal sealed class LongVariant : Datum
         switch (source.Kind)
         {
             case ValueKind.Bool:
-                this.SetValue((long)Convert.ToByte(((BoolVariant)source).BoolValue()));
+                this.SetValue(Convert.ToByte(((BoolVariant)source).BoolValue()));
                 break;
             case ValueKind.Byte:
-                this.SetValue((long)((ByteValue)source).GetByte());
+                this.SetValue(((ByteValue)source).GetByte());
                 break;
             case ValueKind.Short:
-                this.SetValue((long)((ShortVariant)source).ShortValue());
+                this.SetValue(((ShortVariant)source).ShortValue());
                 break;
             case ValueKind.Integer:
-                this.SetValue((long)((IntegerDatum)source).IntegerValue());
+                this.SetValue(((IntegerDatum)source).IntegerValue());
                 break;
             case ValueKind.BoxedByte:
                 this.SetValue((long)((ByteBox)source).GetValue());

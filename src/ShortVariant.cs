@@ -92,10 +92,10 @@ internal sealed class ShortVariant : Datum
         {
             case ValueKind.Bool:
                 // A bool becomes 0 or 1.
-                ShortValue((short)Convert.ToByte(((BoolVariant)source).BoolValue()));
+                ShortValue(Convert.ToByte(((BoolVariant)source).BoolValue()));
                 break;
             case ValueKind.Byte:
-                ShortValue((short)((ByteValue)source).GetByte());
+                ShortValue(((ByteValue)source).GetByte());
                 break;
             case ValueKind.BoxedByte:
                 ShortValue((short)((ByteBox)source).GetValue());
@@ -110,7 +110,7 @@ internal sealed class ShortVariant : Datum
                 ShortValue((short)((LongVariant)source).GetValue());
                 break;
             case ValueKind.Date:
-                ShortValue(Convert.ToInt16((object)((DateDatum)source).DateValue()));
+                ShortValue(Convert.ToInt16(((DateDatum)source).DateValue()));
                 break;
             case ValueKind.Double:
                 ShortValue((short)((DoubleVariant)source).DoubleValue());
@@ -131,10 +131,10 @@ internal sealed class ShortVariant : Datum
             case ValueKind.IntPtr:
                 // On a 64-bit process, converting an IntPtr that does not fit in an int throws
                 // OverflowException.
-                ShortValue((short)(int)(IntPtr)((IntPtrBox)source).GetValue());
+                ShortValue((short)(int)((IntPtrBox)source).GetValue());
                 break;
             case ValueKind.UIntPtr:
-                ShortValue((short)(uint)(UIntPtr)((UIntPtrBox)source).GetValue());
+                ShortValue((short)(uint)((UIntPtrBox)source).GetValue());
                 break;
             case ValueKind.DateTime:
                 ShortValue(Convert.ToInt16(((DateTimeVariant)source).DateTimeValue()));

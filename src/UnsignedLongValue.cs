@@ -91,7 +91,7 @@ sealed class UnsignedLongValue : Datum {
                 SetUnsignedValue(((UnsignedLongValue)other).GetUnsignedValue());
                 break;
             case ValueKind.Date:
-                SetUnsignedValue(Convert.ToUInt64((object)((DateDatum)other).DateValue()));
+                SetUnsignedValue(Convert.ToUInt64(((DateDatum)other).DateValue()));
                 break;
             case ValueKind.DateTime:
                 SetUnsignedValue(Convert.ToUInt64(((DateTimeVariant)other).DateTimeValue()));
@@ -99,10 +99,10 @@ sealed class UnsignedLongValue : Datum {
             case ValueKind.IntPtr:
                 // Going through long keeps the full pointer width on 64-bit processes. A negative
                 // pointer value wraps like any negative long.
-                SetUnsignedValue((ulong)(long)(IntPtr)((IntPtrBox)other).GetValue());
+                SetUnsignedValue((ulong)(long)((IntPtrBox)other).GetValue());
                 break;
             case ValueKind.UIntPtr:
-                SetUnsignedValue((ulong)(UIntPtr)((UIntPtrBox)other).GetValue());
+                SetUnsignedValue((ulong)((UIntPtrBox)other).GetValue());
                 break;
             case ValueKind.BoxedBool:
                 SetUnsignedValue((ulong)((BoolBox)other).GetValue());
